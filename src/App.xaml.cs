@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace VesmírnáBitva
+{
+    public partial class App : Application
+    {
+    }
+}
