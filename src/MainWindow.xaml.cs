@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -25,6 +27,8 @@ namespace VesmírnáBitva
             new Úroveň(false, 20, new byte[] { 6, 7, 8, 8, 9, 9 }),
             new Úroveň(true, 1, new byte[] { 9 })
         };
+
+        static readonly string souborUložení = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VesmírnáBitva.sav");
 
         Random náhoda = new Random();
         DispatcherTimer časovač = new DispatcherTimer();
@@ -73,6 +77,53 @@ namespace VesmírnáBitva
             Připravit(číslo, úrovně[číslo].Nepřátelé, (plátno.Width - raketoplán.Width) / 2);
             OdebratPozději(ZobrazitZprávu("Úroveň " + (číslo + 1)), 2000);
             UkázatStav();
+        }
+
+        private void Uložit(object sender, RoutedEventArgs e)
+        {
+            if (!hraBěží)
+                return;
+            List<KeyValuePair<bool, Point>> střely = new List<KeyValuePair<bool, Point>>();
+            foreach (Střela střela in plátno.Children.OfType<Střela>())
+                střely.Add(new KeyValuePair<bool, Point>(střela.Nahoru, Poloha(střela)));
+            Dictionary<Point, KeyValuePair<byte, byte>> lodě = new Dictionary<Point, KeyValuePair<byte, byte>>();
+            foreach (NepřátelskáLoď loď in plátno.Children.OfType<NepřátelskáLoď>())
+                lodě[Poloha(loď)] = new KeyValuePair<byte, byte>(loď.Úroveň, loď.Životy);
+            UloženáHra hra = new UloženáHra((byte)úroveň, body, životy, Canvas.GetLeft(raketoplán), střely, fronta.ToList(), lodě, úrovně[úroveň].Boss);
+            using (FileStream soubor = File.Create(souborUložení))
+                new BinaryFormatter().Serialize(soubor, hra);
+        }
+
+        private void Načíst(object sender, RoutedEventArgs e)
+        {
+            if (!File.Exists(souborUložení))
+            {
+                MessageBox.Show("Žádná hra není uložena.", "Načíst");
+                return;
+            }
+            UloženáHra hra;
+            using (FileStream soubor = File.OpenRead(souborUložení))
+                hra = (UloženáHra)new BinaryFormatter().Deserialize(soubor);
+            body = hra.Body;
+            životy = hra.Životy;
+            Připravit(hra.Úroveň, hra.Nepřátelé, hra.Raketoplán);
+            foreach (KeyValuePair<bool, Point> střela in hra.Střely)
+                Umístit(new Střela(střela.Key), střela.Value.X, střela.Value.Y);
+            foreach (KeyValuePair<Point, KeyValuePair<byte, byte>> uložená in hra.ZobrazeníNepřátelé)
+            {
+                // Úroveň is one more than the colour.
+                NepřátelskáLoď loď = new NepřátelskáLoď((byte)(uložená.Value.Key - 1), hra.Boss);
+                Umístit(loď, uložená.Key.X, uložená.Key.Y);
+                loď.Životy = uložená.Value.Value;
+            }
+            hraBěží = true;
+            UkázatStav();
+            časovač.Start();
+        }
+
+        static Point Poloha(UIElement prvek)
+        {
+            return new Point(Canvas.GetLeft(prvek), Canvas.GetTop(prvek));
         }
 
         void Tik(object sender, EventArgs e)
