@@ -183,7 +183,7 @@ namespace VesmírnáBitva
                         UkázatStav();
                     }
                 }
-                else if (!střela.Nahoru && Srážka(střela, raketoplán))
+                else if (Srážka(střela, raketoplán))
                 {
                     plátno.Children.Remove(střela);
                     Vybuchnout(raketoplán);
