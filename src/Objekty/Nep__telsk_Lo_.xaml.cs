@@ -124,7 +124,7 @@ namespace VesmírnáBitva.Objekty
             { 
                 životy = value;
                 // The bar is at most 60 wide. For example, 3 of 5 hits left gives a width of 36.
-                zobrazeníŽivotů.Width = ((double)životy / (double)maxživoty) * 60;
+                zobrazeníŽivotů.Width = ((double)životy / maxživoty) * 60;
                 // The ship dims for 200 ms to show a hit. A new one-shot timer is made on each
                 // set, so overlapping hits each restore the opacity on their own.
                 Opacity = .2;
